@@ -1,0 +1,4 @@
+[System.Serializable]
+public enum MenuState {
+	Idle, Title, Options, Achievements, Credits, Loading, Results
+}

@@ -1,0 +1,89 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class MusicControllerEndless : MonoBehaviour
+{
+	public AudioClip Track01;
+
+	public AudioClip Track02;
+
+	public AudioClip Track03;
+
+	public AudioClip Track04;
+
+	private float fFadeSpeed;
+
+	public MusicControllerEndless()
+	{
+		fFadeSpeed = 1f;
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		int num = IxdarexEndless.iCurrentLevel;
+		if (num == 1)
+		{
+			audio.clip = Track01;
+		}
+		else if (num == 4)
+		{
+			if (audio.clip == Track01 && audio.volume > 0f)
+			{
+				audio.volume = audio.volume - fFadeSpeed * Time.deltaTime;
+			}
+			else
+			{
+				audio.volume = 1f;
+				audio.clip = Track02;
+			}
+		}
+		else if (num == 7)
+		{
+			if (audio.clip == Track02 && audio.volume > 0f)
+			{
+				audio.volume = audio.volume - fFadeSpeed * Time.deltaTime;
+			}
+			else
+			{
+				audio.volume = 1f;
+				audio.clip = Track03;
+			}
+		}
+		else if (num == 10)
+		{
+			if (audio.clip == Track03 && audio.volume > 0f)
+			{
+				audio.volume = audio.volume - fFadeSpeed * Time.deltaTime;
+			}
+			else
+			{
+				audio.volume = 1f;
+				audio.clip = Track04;
+			}
+		}
+		if (!IxdarexEndless.bGameIsPaused)
+		{
+			if (IxdarexEndless.bGameIsInPlay && !audio.isPlaying && MainMenu.bSoundEnabled)
+			{
+				audio.Play();
+			}
+			else if (IxdarexEndless.bIxdarexIsDead)
+			{
+				audio.Stop();
+			}
+		}
+		else
+		{
+			audio.Pause();
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
