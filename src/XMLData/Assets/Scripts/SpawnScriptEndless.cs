@@ -1,5 +1,7 @@
 using System;
 using UnityEngine;
+using Random = UnityEngine.Random;
+using Object = UnityEngine.Object;
 
 [Serializable]
 public class PlatformSpawner : MonoBehaviour
@@ -96,7 +98,7 @@ public class PlatformSpawner : MonoBehaviour
 					PlatformV1Array[iCounter2].SetActiveRecursively(true);
 					int num2 = Random.Range(0, 360);
 					Quaternion localRotation = PlatformV1Array[iCounter2].transform.localRotation;
-					localRotation.y = num2;
+					localRotation = Quaternion.Euler(0f, num2, 0f);
 					PlatformV1Array[iCounter2].transform.localRotation = localRotation;
 					fPreviousSpawnTime = Time.fixedTime;
 				}
@@ -117,7 +119,7 @@ public class PlatformSpawner : MonoBehaviour
 				PlatformV2Array[iCounter3].SetActiveRecursively(true);
 				int num4 = Random.Range(0, 360);
 				Quaternion localRotation2 = PlatformV2Array[iCounter3].transform.localRotation;
-				localRotation2.y = num4;
+				localRotation2 = Quaternion.Euler(0f, num4, 0f);
 				PlatformV2Array[iCounter3].transform.localRotation = localRotation2;
 				fPreviousSpawnTime = Time.fixedTime;
 			}
@@ -137,7 +139,7 @@ public class PlatformSpawner : MonoBehaviour
 				PlatformV3Array[iCounter4].SetActiveRecursively(true);
 				int num6 = Random.Range(0, 360);
 				Quaternion localRotation3 = PlatformV3Array[iCounter4].transform.localRotation;
-				localRotation3.y = num6;
+				localRotation3 = Quaternion.Euler(0f, num6, 0f);
 				PlatformV3Array[iCounter4].transform.localRotation = localRotation3;
 				fPreviousSpawnTime = Time.fixedTime;
 			}
@@ -157,7 +159,7 @@ public class PlatformSpawner : MonoBehaviour
 				PlatformV4Array[iCounter5].SetActiveRecursively(true);
 				int num8 = Random.Range(0, 360);
 				Quaternion localRotation4 = PlatformV4Array[iCounter5].transform.localRotation;
-				localRotation4.y = num8;
+				localRotation4 = Quaternion.Euler(0f, num8, 0f);
 				PlatformV4Array[iCounter5].transform.localRotation = localRotation4;
 				fPreviousSpawnTime = Time.fixedTime;
 			}
