@@ -17,9 +17,9 @@ while (!Engine.HasQuit && (line = Console.ReadLine()) != null)
 	IxdarexEndless runner = Object.FindObjectOfType<IxdarexEndless>();
 	switch (w.FirstOrDefault() + "/" + w.Length)
 	{
-		case "wait/2" when bNumbers: for (int i = 0; i < n[0] * 30; i++) Engine.Frame(); break;
+		case "wait/2" when bNumbers: Scenes.Wait(n[0]); break;
 		case "tap/3" when bNumbers: Scenes.Touch(n[0], n[1], 0f, TouchPhase.Began); break;
-		case "swipe/2" when bNumbers: Scenes.Touch(Screen.width / 2, Screen.height / 2, n[0], TouchPhase.Moved); break;
+		case "swipe/2" when bNumbers: Scenes.Swipe(n[0]); break;
 		case "key/2": Engine.Key = w[1]; Engine.Frame(); break;
 		case "hit/1": if (runner != null) Engine.Send("OnTriggerEnter", Object.FindObjectOfType<SawBladeEndless>().GetComponent<Collider>(), runner.gameObject); break;
 		case "pause/1": Engine.Send("OnApplicationPause", true); break;

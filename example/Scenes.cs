@@ -66,6 +66,16 @@ public static class Scenes
 		Add<IxdarexEndless>("Ixdarex");
 	}
 
+	public static void Wait(float fSeconds)
+	{
+		for (int i = 0; i < Math.Round(fSeconds * 30); i++) Engine.Frame();
+	}
+
+	public static void Swipe(float fDx)
+	{
+		Touch(Screen.width / 2, Screen.height / 2, fDx, TouchPhase.Moved);
+	}
+
 	// One frame with a touch at screen pixel (x, y) that moves by dx sideways.
 	public static void Touch(float x, float y, float dx, TouchPhase phase)
 	{

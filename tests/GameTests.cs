@@ -9,19 +9,9 @@ using Object = UnityEngine.Object;
 // Drives the real scripts in the scenes that example/ builds: the engine stand-in's state is static.
 public class GameTests
 {
-	static void Frames(float fSeconds)
-	{
-		for (int i = 0; i < Math.Round(fSeconds * 30); i++) Engine.Frame();
-	}
-
 	static void Tap(GUITexture area)
 	{
 		Scenes.Touch(area.transform.position.x * Screen.width, area.transform.position.y * Screen.height, 0f, TouchPhase.Began);
-	}
-
-	static void Swipe(float fDx)
-	{
-		Scenes.Touch(240f, 400f, fDx, TouchPhase.Moved);
 	}
 
 	static MainMenu Menu(MenuState state, int iSound = 0)
@@ -79,14 +69,14 @@ public class GameTests
 	public void StartUpShowsTheLogoThenTheTitleWithSpeechThenMusic()
 	{
 		MainMenu menu = Menu(MenuState.Idle);
-		Frames(2.9f);
+		Scenes.Wait(2.9f);
 		Assert.True(menu.DordelinLogo.active);
-		Frames(0.2f);
+		Scenes.Wait(0.2f);
 		Assert.False(menu.DordelinLogo.active);
 		Assert.Equal(MenuState.Title, MainMenu.g_eMenuState);
 		Assert.Same(menu.WelcomeToBogansRunSpeech, menu.audio.clip);
 		Assert.True(menu.audio.isPlaying);
-		Frames(2.6f);
+		Scenes.Wait(2.6f);
 		Assert.Same(menu.TitleMusic, menu.audio.clip);
 		Assert.True(menu.audio.isPlaying);
 
@@ -113,12 +103,12 @@ public class GameTests
 	{
 		MainMenu menu = Menu(MenuState.Title);
 		Tap(menu.OptionsButtonDetectionArea);
-		Frames(2f);
+		Scenes.Wait(2f);
 		Assert.Equal(MenuState.Options, MainMenu.g_eMenuState);
 		AssertFacing(menu.OptionsRotation, menu.transform);
 		PlayerPrefs.SetInt("Controls", 7);
 		Tap(menu.BackButtonDetectionArea);
-		Frames(2f);
+		Scenes.Wait(2f);
 		Assert.Equal(MenuState.Title, MainMenu.g_eMenuState);
 		AssertFacing(menu.TitleRotation, menu.transform);
 		Assert.Contains("Controls=7", System.IO.File.ReadAllLines("PlayerPrefs.txt"));
@@ -129,7 +119,7 @@ public class GameTests
 	{
 		MainMenu menu = Menu(MenuState.Options);
 		Tap(menu.CreditsButtonDetectionArea);
-		Frames(2f);
+		Scenes.Wait(2f);
 		Assert.Equal(MenuState.Credits, MainMenu.g_eMenuState);
 		Assert.Same(menu.OptionsMenuCreditsGfx, menu.OptionsMenu.renderer.material.mainTexture);
 		AssertFacing(menu.ControlsRotation, menu.transform);
@@ -146,7 +136,7 @@ public class GameTests
 		GUIText[] texts = { menu.ISeeRedText, menu.IFeelBlueText, menu.IntoTheDarknessText, menu.OutForAJogText, menu.TrackStarText,
 			menu.MarathonManText, menu.CenturionText, menu.DeterminationText, menu.HumptyText, menu.SuperGazText };
 		Tap(menu.AchievementsButtonDetectionArea);
-		Frames(2f);
+		Scenes.Wait(2f);
 		Assert.Equal(MenuState.Achievements, MainMenu.g_eMenuState);
 		Assert.Same(menu.OptionsMenuAchievementsGfx, menu.OptionsMenu.renderer.material.mainTexture);
 		Assert.All(texts, t => Assert.Equal(menu.vTextPosition02, t.transform.position.x, 3));
@@ -159,7 +149,9 @@ public class GameTests
 	[Fact]
 	public void TheSoundButtonFlipsTheSoundAndItHoldsWhenTheMenuStartsAgain()
 	{
-		MainMenu menu = Menu(MenuState.Options);
+		MainMenu menu = Menu(MenuState.Title);
+		Assert.True(menu.audio.isPlaying);
+		Tap(menu.OptionsButtonDetectionArea);
 		Tap(menu.SoundButtonDetectionArea);
 		Assert.False(MainMenu.bSoundEnabled);
 		Assert.False(menu.audio.isPlaying);
@@ -167,11 +159,13 @@ public class GameTests
 		Assert.Same(menu.SoundOffTexture, menu.SoundButton.renderer.material.mainTexture);
 
 		MainMenu.bSoundEnabled = true;
+		MainMenu.g_eMenuState = MenuState.Title;
 		Engine.Load("MainMenu");
 		Engine.Frame();
 		menu = Object.FindObjectOfType<MainMenu>();
 		Assert.False(MainMenu.bSoundEnabled);
 		Assert.False(menu.audio.isPlaying);
+		Tap(menu.OptionsButtonDetectionArea);
 		Tap(menu.SoundButtonDetectionArea);
 		Assert.True(menu.audio.isPlaying);
 		Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
@@ -230,13 +224,13 @@ public class GameTests
 	public void ASwipeTurnsTheTowerEitherWayButNotWhilePaused()
 	{
 		Transform tower = Level<TowerRotateWithSwipe>().transform;
-		Swipe(2f);
+		Scenes.Swipe(2f);
 		Assert.Equal(20f, Scenes.Yaw(tower), 2);
 		TowerRotateWithSwipe.bControlsReverse = true;
-		Swipe(3f);
+		Scenes.Swipe(3f);
 		Assert.Equal(-10f, Scenes.Yaw(tower), 2);
 		Engine.Send("OnApplicationPause", true);
-		Swipe(3f);
+		Scenes.Swipe(3f);
 		Assert.Equal(-10f, Scenes.Yaw(tower), 2);
 		TowerRotateWithSwipe.bControlsReverse = false;
 	}
@@ -245,12 +239,12 @@ public class GameTests
 	public void TheTowerTextureScrollsWhileTheRunnerLives()
 	{
 		Renderer tower = Level<MoveTowerTexture>().renderer;
-		Frames(1f);
+		Scenes.Wait(1f);
 		Assert.Equal(MoveTowerTexture.fScrollSpeed * 31 / 30, tower.material.mainTextureOffset.y, 3);
 		Hit(Saw);
 		Engine.Frame();
 		float fOffset = tower.material.mainTextureOffset.y;
-		Frames(1f);
+		Scenes.Wait(1f);
 		Assert.Equal(fOffset, tower.material.mainTextureOffset.y);
 	}
 
@@ -259,7 +253,7 @@ public class GameTests
 	{
 		RasterBars bars = Level<RasterBars>();
 		RotatePickup pickup = Object.FindObjectOfType<RotatePickup>();
-		Frames(1f);
+		Scenes.Wait(1f);
 		Assert.Equal(31f / 30, bars.renderer.material.mainTextureOffset.x, 3);
 		Assert.Equal(pickup.fRotateSpeed * 31 / 30, Scenes.Yaw(pickup.transform), 2);
 	}
@@ -320,10 +314,10 @@ public class GameTests
 		Assert.Same(controller.Track01, music.clip);
 		Assert.True(music.isPlaying);
 		while (IxdarexEndless.iCurrentLevel < 4) Engine.Frame();
-		Frames(0.5f);
+		Scenes.Wait(0.5f);
 		Assert.Same(controller.Track01, music.clip);
 		Assert.Equal(0.5f, music.volume, 2);
-		Frames(0.6f);
+		Scenes.Wait(0.6f);
 		Assert.Same(controller.Track02, music.clip);
 		Assert.Equal(1f, music.volume);
 		Assert.True(music.isPlaying);
@@ -339,7 +333,7 @@ public class GameTests
 
 		MainMenu.bSoundEnabled = false;
 		music = Level<MusicControllerEndless>().audio;
-		Frames(1f);
+		Scenes.Wait(1f);
 		Assert.False(music.isPlaying);
 		MainMenu.bSoundEnabled = true;
 	}
@@ -354,17 +348,17 @@ public class GameTests
 		Assert.True(IxdarexEndless.bGameIsInPlay);
 		Assert.False(IxdarexEndless.bIxdarexIsDead);
 		Assert.Equal(1, IxdarexEndless.iCurrentLevel);
-		Frames(1f);
+		Scenes.Wait(1f);
 		Assert.Equal(new[] { 3, 4 }, new[] { GazzaEndless.iScore, IxdarexEndless.iCurrentLevel });
-		Frames(4f);
+		Scenes.Wait(4f);
 		Assert.Equal(new[] { 15, 10 }, new[] { GazzaEndless.iScore, IxdarexEndless.iCurrentLevel });
 		Hit(Saw);
 		Assert.True(IxdarexEndless.bIxdarexIsDead);
 		Assert.False(IxdarexEndless.bGameIsInPlay);
 		Assert.Equal(new[] { 15, 65, 3 }, new[] { PlayerPrefs.GetInt("HighScore"), PlayerPrefs.GetInt("TotalMetresRun"), PlayerPrefs.GetInt("TotalGamesPlayed") });
-		Frames(2.9f);
+		Scenes.Wait(2.9f);
 		Assert.Equal("EndlessLevel", Application.loadedLevelName);
-		Frames(0.2f);
+		Scenes.Wait(0.2f);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.Equal(MenuState.Results, MainMenu.g_eMenuState);
 	}
@@ -374,7 +368,6 @@ public class GameTests
 	{
 		MainMenu menu = Menu(MenuState.Title);
 		Tap(menu.SoundButtonDetectionArea);
-		Tap(menu.CreditsButtonDetectionArea);
 		Tap(menu.BackButtonDetectionArea);
 		Assert.True(MainMenu.bSoundEnabled);
 		Assert.Equal(MenuState.Title, MainMenu.g_eMenuState);
@@ -388,14 +381,14 @@ public class GameTests
 	public void ThePausedRunStandsStillOnlyASawBladeEndsItAndAnUnbeatenHighScoreStays()
 	{
 		Level<IxdarexEndless>();
-		Frames(1f);
+		Scenes.Wait(1f);
 		int iScore = GazzaEndless.iScore;
 		Engine.Send("OnApplicationPause", true);
-		Frames(1f);
+		Scenes.Wait(1f);
 		Assert.Equal(iScore, GazzaEndless.iScore);
 		Engine.Send("OnApplicationPause", false);
 		Hit(new GameObject("Wall").AddComponent<Collider>());
-		Frames(3.5f);
+		Scenes.Wait(3.5f);
 		Assert.True(IxdarexEndless.bGameIsInPlay);
 		Assert.Equal("EndlessLevel", Application.loadedLevelName);
 

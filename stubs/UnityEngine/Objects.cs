@@ -144,7 +144,7 @@ namespace UnityEngine
 			set { if (value != current) isPlaying = false; current = value; }
 		}
 
-		public void Play() { isPlaying = true; }
+		public void Play() { isPlaying = clip != null; }
 		public void Stop() { isPlaying = false; }
 		public void Pause() { isPlaying = false; }
 	}
