@@ -35,12 +35,9 @@ static void Status()
 	if (menu != null)
 	{
 		Console.WriteLine("MainMenu: " + MainMenu.g_eMenuState + ", cube " + menu.transform.rotation);
-		GUIText[] results = { menu.ScoreResults, menu.HighScoreResults, menu.TotalScoreResults, menu.TotalRunsResults };
-		GUIText[] achievements = { menu.ISeeRedText, menu.IFeelBlueText, menu.IntoTheDarknessText, menu.OutForAJogText, menu.TrackStarText,
-			menu.MarathonManText, menu.CenturionText, menu.DeterminationText, menu.HumptyText, menu.SuperGazText };
 		Console.WriteLine("shows: " + string.Join(", ", new[] { menu.DordelinLogo, menu.LoadingScreen }.Where(g => g.active).Select(g => g.name)
-			.Concat(results.Where(t => t.active && t.enabled).Select(t => t.gameObject.name + " " + t.text))
-			.Concat(achievements.Where(t => t.transform.position.x > 0f).Select(t => t.gameObject.name + " x " + t.transform.position.x.ToString("F2") + " " + t.font.name))));
+			.Concat(Scenes.Results(menu).Where(t => t.active && t.enabled).Select(t => t.gameObject.name + " " + t.text))
+			.Concat(Scenes.Achievements(menu).Where(t => t.transform.position.x > 0f).Select(t => t.gameObject.name + " x " + t.transform.position.x.ToString("F2") + " " + t.font.name))));
 		Console.WriteLine("options panel " + menu.OptionsMenu.renderer.material.mainTexture.name + ", sound button " + menu.SoundButton.renderer.material.mainTexture?.name
 			+ ", controls button " + menu.ControlsButton.renderer.material.mainTexture?.name);
 	}

@@ -29,7 +29,7 @@ public static class Scenes
 		menu.DordelinLogo = new GameObject("Dordelin Logo");
 		menu.LoadingScreen = new GameObject("Loading Screen");
 		menu.LoadingScreen.active = false;
-		foreach (GUIText t in new[] { menu.ScoreResults, menu.HighScoreResults, menu.TotalScoreResults, menu.TotalRunsResults }) t.active = false;
+		foreach (GUIText t in Results(menu)) t.active = false;
 		menu.PlayButtonDetectionArea = Add<GUITexture>("Play", 0.5f, 0.5f);
 		menu.OptionsButtonDetectionArea = Add<GUITexture>("Options", 0.5f, 0.3f);
 		menu.BackButtonDetectionArea = Add<GUITexture>("Back", 0.5f, 0.1f);
@@ -64,6 +64,17 @@ public static class Scenes
 		music.gameObject.AddComponent<AudioSource>();
 		Placeholders(music);
 		Add<IxdarexEndless>("Ixdarex");
+	}
+
+	public static GUIText[] Results(MainMenu menu)
+	{
+		return new[] { menu.ScoreResults, menu.HighScoreResults, menu.TotalScoreResults, menu.TotalRunsResults };
+	}
+
+	public static GUIText[] Achievements(MainMenu menu)
+	{
+		return new[] { menu.ISeeRedText, menu.IFeelBlueText, menu.IntoTheDarknessText, menu.OutForAJogText, menu.TrackStarText,
+			menu.MarathonManText, menu.CenturionText, menu.DeterminationText, menu.HumptyText, menu.SuperGazText };
 	}
 
 	public static void Wait(float fSeconds)

@@ -133,8 +133,7 @@ public class GameTests
 		string[] names = { "I See Red", "I Feel Blue", "Into the Darkness", "Out for a Jog", "Track Star", "Marathon Man", "Centurion", "Determination", "Humpty", "Super Gaz" };
 		for (int i = 0; i < names.Length; i++) PlayerPrefs.SetInt(names[i], i % 2);
 		MainMenu menu = Menu(MenuState.Options);
-		GUIText[] texts = { menu.ISeeRedText, menu.IFeelBlueText, menu.IntoTheDarknessText, menu.OutForAJogText, menu.TrackStarText,
-			menu.MarathonManText, menu.CenturionText, menu.DeterminationText, menu.HumptyText, menu.SuperGazText };
+		GUIText[] texts = Scenes.Achievements(menu);
 		Tap(menu.AchievementsButtonDetectionArea);
 		Scenes.Wait(2f);
 		Assert.Equal(MenuState.Achievements, MainMenu.g_eMenuState);
@@ -200,7 +199,7 @@ public class GameTests
 		GazzaEndless.iTotalMetresRun = 300;
 		GazzaEndless.iTotalGamesPlayed = 7;
 		MainMenu menu = Menu(MenuState.Results);
-		GUIText[] texts = { menu.ScoreResults, menu.HighScoreResults, menu.TotalScoreResults, menu.TotalRunsResults };
+		GUIText[] texts = Scenes.Results(menu);
 		Assert.Equal(new[] { "42m", "90m", "300m", "7" }, texts.Select(t => t.text));
 		Assert.All(texts, t => Assert.True(t.active));
 		AssertFacing(menu.ResultsRotation, menu.transform);
