@@ -43,8 +43,7 @@ static void Status()
 	}
 	else
 	{
-		PlatformSpawner spawner = Object.FindObjectOfType<PlatformSpawner>();
-		int iActive = spawner.PlatformV1Array.Concat(spawner.PlatformV2Array).Concat(spawner.PlatformV3Array).Concat(spawner.PlatformV4Array).Count(g => g != null && g.active);
+		int iActive = Scenes.Platforms(Object.FindObjectOfType<PlatformSpawner>()).Count(g => g != null && g.active);
 		Console.WriteLine("EndlessLevel: level " + IxdarexEndless.iCurrentLevel + ", " + GazzaEndless.iScore + " m, "
 			+ (IxdarexEndless.bIxdarexIsDead ? "dead" : IxdarexEndless.bGameIsPaused ? "paused" : "alive")
 			+ ", tower " + Scenes.Yaw(Object.FindObjectOfType<TowerRotateWithSwipe>().transform).ToString("F0") + " degrees, " + iActive + " platforms active");

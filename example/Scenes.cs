@@ -1,5 +1,6 @@
 // The start plays the Unity engine's part: it builds the two scenes in code, as the editor's scene files would hold them.
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -75,6 +76,11 @@ public static class Scenes
 	{
 		return new[] { menu.ISeeRedText, menu.IFeelBlueText, menu.IntoTheDarknessText, menu.OutForAJogText, menu.TrackStarText,
 			menu.MarathonManText, menu.CenturionText, menu.DeterminationText, menu.HumptyText, menu.SuperGazText };
+	}
+
+	public static GameObject[] Platforms(PlatformSpawner spawner)
+	{
+		return spawner.PlatformV1Array.Concat(spawner.PlatformV2Array).Concat(spawner.PlatformV3Array).Concat(spawner.PlatformV4Array).ToArray();
 	}
 
 	public static void Wait(float fSeconds)

@@ -47,19 +47,14 @@ public class GameTests
 		Assert.InRange(Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w), 0.999f, 1.001f);
 	}
 
-	static GameObject[] Platforms(PlatformSpawner spawner)
-	{
-		return spawner.PlatformV1Array.Concat(spawner.PlatformV2Array).Concat(spawner.PlatformV3Array).Concat(spawner.PlatformV4Array).ToArray();
-	}
-
 	// Runs frames until the spawner activates a platform, and returns it.
 	static GameObject NextSpawn(PlatformSpawner spawner)
 	{
 		for (int i = 0; i < 300; i++)
 		{
-			GameObject[] before = Platforms(spawner).Where(g => g.active).ToArray();
+			GameObject[] before = Scenes.Platforms(spawner).Where(g => g.active).ToArray();
 			Engine.Frame();
-			GameObject spawned = Platforms(spawner).FirstOrDefault(g => g.active && !before.Contains(g));
+			GameObject spawned = Scenes.Platforms(spawner).FirstOrDefault(g => g.active && !before.Contains(g));
 			if (spawned != null) return spawned;
 		}
 		throw new Exception("no platform was spawned");
@@ -266,7 +261,7 @@ public class GameTests
 		{
 			Assert.Equal(Enumerable.Range(0, 4).Select(i => "Platform_v" + (p + 1) + "_" + i), pools[p].Select(g => g.name));
 		}
-		Assert.InRange(Platforms(spawner).Count(g => g.active), 0, 1);
+		Assert.InRange(Scenes.Platforms(spawner).Count(g => g.active), 0, 1);
 
 		GameObject platform = NextSpawn(spawner);
 		Quaternion q = platform.transform.rotation;
