@@ -14,7 +14,7 @@ while (!Engine.HasQuit && (line = Console.ReadLine()) != null)
 	string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 	float[] n = w.Skip(1).Select(s => float.TryParse(s, out float f) ? f : float.NaN).ToArray();
 	bool bNumbers = !n.Any(float.IsNaN);
-	IxdarexEndless runner = Object.FindObjectOfType<IxdarexEndless>();
+	RunnerEndless runner = Object.FindObjectOfType<RunnerEndless>();
 	switch (w.FirstOrDefault() + "/" + w.Length)
 	{
 		case "wait/2" when bNumbers: Scenes.Wait(n[0]); break;
@@ -44,8 +44,8 @@ static void Status()
 	else
 	{
 		int iActive = Scenes.Platforms(Object.FindObjectOfType<PlatformSpawner>()).Count(g => g != null && g.active);
-		Console.WriteLine("EndlessLevel: level " + IxdarexEndless.iCurrentLevel + ", " + GazzaEndless.iScore + " m, "
-			+ (IxdarexEndless.bIxdarexIsDead ? "dead" : IxdarexEndless.bGameIsPaused ? "paused" : "alive")
+		Console.WriteLine("EndlessLevel: level " + RunnerEndless.iCurrentLevel + ", " + GazzaEndless.iScore + " m, "
+			+ (RunnerEndless.bRunnerIsDead ? "dead" : RunnerEndless.bGameIsPaused ? "paused" : "alive")
 			+ ", tower " + Scenes.Yaw(Object.FindObjectOfType<TowerRotateWithSwipe>().transform).ToString("F0") + " degrees, " + iActive + " platforms active");
 	}
 	AudioSource audio = Object.FindObjectOfType<AudioSource>();

@@ -64,7 +64,7 @@ public static class Scenes
 		MusicControllerEndless music = Add<MusicControllerEndless>("Music");
 		music.gameObject.AddComponent<AudioSource>();
 		Placeholders(music);
-		Add<IxdarexEndless>("Ixdarex");
+		Add<RunnerEndless>("Runner");
 	}
 
 	public static GUIText[] Results(MainMenu menu)

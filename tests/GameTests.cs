@@ -29,14 +29,14 @@ public class GameTests
 	{
 		Scenes.Register();
 		Engine.Load("EndlessLevel");
-		Object.FindObjectOfType<IxdarexEndless>().fMetresPerLevel = fMetresPerLevel;
+		Object.FindObjectOfType<RunnerEndless>().fMetresPerLevel = fMetresPerLevel;
 		Engine.Frame();
 		return Object.FindObjectOfType<T>();
 	}
 
 	static void Hit(Collider other)
 	{
-		Engine.Send("OnTriggerEnter", other, Object.FindObjectOfType<IxdarexEndless>().gameObject);
+		Engine.Send("OnTriggerEnter", other, Object.FindObjectOfType<RunnerEndless>().gameObject);
 	}
 
 	static Collider Saw { get { return Object.FindObjectOfType<SawBladeEndless>().GetComponent<Collider>(); } }
@@ -282,7 +282,7 @@ public class GameTests
 		Transform platform = NextSpawn(spawner).transform;
 		float fYaw = Scenes.Yaw(platform);
 		Engine.Frame();
-		Assert.Equal(10, IxdarexEndless.iCurrentLevel);
+		Assert.Equal(10, RunnerEndless.iCurrentLevel);
 		Assert.Same(tower, platform.parent);
 		Assert.Equal(new[] { 5f, 99f, 3f }, new[] { platform.position.x, platform.position.y, platform.position.z }.Select(f => (float)Math.Round(f, 3)));
 		Assert.Equal(new Vector3(10.2f, 0.8f, 10.2f), platform.localScale);
@@ -307,7 +307,7 @@ public class GameTests
 		MusicControllerEndless controller = music.GetComponent<MusicControllerEndless>();
 		Assert.Same(controller.Track01, music.clip);
 		Assert.True(music.isPlaying);
-		while (IxdarexEndless.iCurrentLevel < 4) Engine.Frame();
+		while (RunnerEndless.iCurrentLevel < 4) Engine.Frame();
 		Scenes.Wait(0.5f);
 		Assert.Same(controller.Track01, music.clip);
 		Assert.Equal(0.5f, music.volume, 2);
@@ -338,17 +338,17 @@ public class GameTests
 		PlayerPrefs.SetInt("HighScore", 5);
 		PlayerPrefs.SetInt("TotalMetresRun", 50);
 		PlayerPrefs.SetInt("TotalGamesPlayed", 2);
-		Level<IxdarexEndless>(1f);
-		Assert.True(IxdarexEndless.bGameIsInPlay);
-		Assert.False(IxdarexEndless.bIxdarexIsDead);
-		Assert.Equal(1, IxdarexEndless.iCurrentLevel);
+		Level<RunnerEndless>(1f);
+		Assert.True(RunnerEndless.bGameIsInPlay);
+		Assert.False(RunnerEndless.bRunnerIsDead);
+		Assert.Equal(1, RunnerEndless.iCurrentLevel);
 		Scenes.Wait(1f);
-		Assert.Equal(new[] { 3, 4 }, new[] { GazzaEndless.iScore, IxdarexEndless.iCurrentLevel });
+		Assert.Equal(new[] { 3, 4 }, new[] { GazzaEndless.iScore, RunnerEndless.iCurrentLevel });
 		Scenes.Wait(4f);
-		Assert.Equal(new[] { 15, 10 }, new[] { GazzaEndless.iScore, IxdarexEndless.iCurrentLevel });
+		Assert.Equal(new[] { 15, 10 }, new[] { GazzaEndless.iScore, RunnerEndless.iCurrentLevel });
 		Hit(Saw);
-		Assert.True(IxdarexEndless.bIxdarexIsDead);
-		Assert.False(IxdarexEndless.bGameIsInPlay);
+		Assert.True(RunnerEndless.bRunnerIsDead);
+		Assert.False(RunnerEndless.bGameIsInPlay);
 		Assert.Equal(new[] { 15, 65, 3 }, new[] { PlayerPrefs.GetInt("HighScore"), PlayerPrefs.GetInt("TotalMetresRun"), PlayerPrefs.GetInt("TotalGamesPlayed") });
 		Scenes.Wait(2.9f);
 		Assert.Equal("EndlessLevel", Application.loadedLevelName);
@@ -374,7 +374,7 @@ public class GameTests
 	[Fact]
 	public void ThePausedRunStandsStillOnlyASawBladeEndsItAndAnUnbeatenHighScoreStays()
 	{
-		Level<IxdarexEndless>();
+		Level<RunnerEndless>();
 		Scenes.Wait(1f);
 		int iScore = GazzaEndless.iScore;
 		Engine.Send("OnApplicationPause", true);
@@ -383,7 +383,7 @@ public class GameTests
 		Engine.Send("OnApplicationPause", false);
 		Hit(new GameObject("Wall").AddComponent<Collider>());
 		Scenes.Wait(3.5f);
-		Assert.True(IxdarexEndless.bGameIsInPlay);
+		Assert.True(RunnerEndless.bGameIsInPlay);
 		Assert.Equal("EndlessLevel", Application.loadedLevelName);
 
 		PlayerPrefs.SetInt("HighScore", 1000);

@@ -15,7 +15,7 @@ public class MoveTowerTexture : MonoBehaviour
 
 	public virtual void  Update()
 	{
-		if (!IxdarexEndless.bIxdarexIsDead)
+		if (!RunnerEndless.bRunnerIsDead)
 		{
 			fOffset += fScrollSpeed * Time.deltaTime;
 		}

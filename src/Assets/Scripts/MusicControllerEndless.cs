@@ -25,7 +25,7 @@ public class MusicControllerEndless : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = IxdarexEndless.iCurrentLevel;
+		int num = RunnerEndless.iCurrentLevel;
 		if (num == 1)
 		{
 			audio.clip = Track01;
@@ -66,13 +66,13 @@ public class MusicControllerEndless : MonoBehaviour
 				audio.clip = Track04;
 			}
 		}
-		if (!IxdarexEndless.bGameIsPaused)
+		if (!RunnerEndless.bGameIsPaused)
 		{
-			if (IxdarexEndless.bGameIsInPlay && !audio.isPlaying && MainMenu.bSoundEnabled)
+			if (RunnerEndless.bGameIsInPlay && !audio.isPlaying && MainMenu.bSoundEnabled)
 			{
 				audio.Play();
 			}
-			else if (IxdarexEndless.bIxdarexIsDead)
+			else if (RunnerEndless.bRunnerIsDead)
 			{
 				audio.Stop();
 			}

@@ -48,7 +48,7 @@ public class PlatformEndless : MonoBehaviour
 		int num = Random.Range(0, 10);
 		if (0 < num && num <= 5)
 		{
-			int num2 = IxdarexEndless.iCurrentLevel;
+			int num2 = RunnerEndless.iCurrentLevel;
 			if (num2 == 1)
 			{
 				fRotateSpeed = Random.Range(0, 25);
@@ -92,7 +92,7 @@ public class PlatformEndless : MonoBehaviour
 		}
 		else
 		{
-			int num3 = IxdarexEndless.iCurrentLevel;
+			int num3 = RunnerEndless.iCurrentLevel;
 			if (num3 == 1)
 			{
 				fRotateSpeed = Random.Range(0, -25);

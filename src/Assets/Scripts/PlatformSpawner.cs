@@ -211,7 +211,7 @@ public class PlatformSpawner : MonoBehaviour
 
 	public virtual void SetSpawnTime()
 	{
-		int num = IxdarexEndless.iCurrentLevel;
+		int num = RunnerEndless.iCurrentLevel;
 		if (num == 1)
 		{
 			fSpawnGapTime = Random.Range(2.5f, 4.5f);

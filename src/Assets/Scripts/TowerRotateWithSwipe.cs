@@ -29,7 +29,7 @@ public class TowerRotateWithSwipe : MonoBehaviour
 		if (Input.touchCount > 0)
 		{
 			TouchPhase phase = Input.GetTouch(0).phase;
-			if (phase == TouchPhase.Moved && !IxdarexEndless.bGameIsPaused)
+			if (phase == TouchPhase.Moved && !RunnerEndless.bGameIsPaused)
 			{
 				float x = Input.GetTouch(0).deltaPosition.x;
 				if (!bControlsReverse)

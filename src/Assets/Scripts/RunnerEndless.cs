@@ -3,13 +3,13 @@ using System.Collections;
 using UnityEngine;
 
 [Serializable]
-public class IxdarexEndless : MonoBehaviour
+public class RunnerEndless : MonoBehaviour
 {
 	[NonSerialized]
 	public static int iCurrentLevel = 1;
 
 	[NonSerialized]
-	public static bool bIxdarexIsDead;
+	public static bool bRunnerIsDead;
 
 	[NonSerialized]
 	public static bool bGameIsPaused;
@@ -21,7 +21,7 @@ public class IxdarexEndless : MonoBehaviour
 
 	private float fMetres;
 
-	public IxdarexEndless()
+	public RunnerEndless()
 	{
 		fMetresPerLevel = 100f;
 	}
@@ -29,7 +29,7 @@ public class IxdarexEndless : MonoBehaviour
 	public virtual void Start()
 	{
 		bGameIsInPlay = true;
-		bIxdarexIsDead = false;
+		bRunnerIsDead = false;
 		bGameIsPaused = false;
 		iCurrentLevel = 1;
 		fMetres = 0f;
@@ -55,7 +55,7 @@ public class IxdarexEndless : MonoBehaviour
 	{
 		if (bGameIsInPlay && other.GetComponent<SawBladeEndless>() != null)
 		{
-			bIxdarexIsDead = true;
+			bRunnerIsDead = true;
 			bGameIsInPlay = false;
 			GazzaEndless.RecordRun();
 			yield return new WaitForSeconds(3f);
