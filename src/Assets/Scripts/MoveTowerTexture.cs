@@ -9,10 +9,6 @@ public class MoveTowerTexture : MonoBehaviour
 	[NonSerialized]
 	public static float fScrollSpeed = 3f;
 
-	public MoveTowerTexture()
-	{
-	}
-
 	public virtual void  Update()
 	{
 		if (!RunnerEndless.bRunnerIsDead)
