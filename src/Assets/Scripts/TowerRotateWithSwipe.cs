@@ -20,10 +20,6 @@ public class TowerRotateWithSwipe : MonoBehaviour
 		fTouchSpeedMultiplier = 10f;
 	}
 
-	static TowerRotateWithSwipe()
-	{
-	}
-
 	public virtual void Update()
 	{
 		if (Input.touchCount > 0)
