@@ -34,7 +34,7 @@ public class MusicControllerEndless : MonoBehaviour
 		{
 			if (audio.clip == Track01 && audio.volume > 0f)
 			{
-				audio.volume = audio.volume - fFadeSpeed * Time.deltaTime;
+				audio.volume -= fFadeSpeed * Time.deltaTime;
 			}
 			else
 			{
@@ -46,7 +46,7 @@ public class MusicControllerEndless : MonoBehaviour
 		{
 			if (audio.clip == Track02 && audio.volume > 0f)
 			{
-				audio.volume = audio.volume - fFadeSpeed * Time.deltaTime;
+				audio.volume -= fFadeSpeed * Time.deltaTime;
 			}
 			else
 			{
@@ -58,7 +58,7 @@ public class MusicControllerEndless : MonoBehaviour
 		{
 			if (audio.clip == Track03 && audio.volume > 0f)
 			{
-				audio.volume = audio.volume - fFadeSpeed * Time.deltaTime;
+				audio.volume -= fFadeSpeed * Time.deltaTime;
 			}
 			else
 			{

@@ -23,20 +23,16 @@ public class SawBladeEndless : MonoBehaviour
 	{
 		transform.localScale = new Vector3(1.5f, 1f, 1.5f);
 		transform.parent = Tower;
-		float x = Tower.position.x;
-		Vector3 val = transform.position;
-		val.x = x;
-		transform.position = val;
-		float z = Tower.position.z;
-		Vector3 val3 = transform.position;
-		val3.z = z;
-		transform.position = val3;
+		Vector3 vPosition = transform.position;
+		vPosition.x = Tower.position.x;
+		vPosition.z = Tower.position.z;
+		transform.position = vPosition;
 	}
 
 	public virtual void Update()
 	{
 		fSpeed = MoveTowerTexture.fScrollSpeed * fMultiplier * Time.deltaTime;
-		transform.Translate(0f, 0f - fSpeed, 0f);
+		transform.Translate(0f, -fSpeed, 0f);
 		transform.Rotate(0f, fRotateSpeed * Time.deltaTime, 0f, Space.Self);
 	}
 

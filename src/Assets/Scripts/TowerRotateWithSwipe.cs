@@ -34,7 +34,7 @@ public class TowerRotateWithSwipe : MonoBehaviour
 				}
 				else
 				{
-					transform.Rotate(0f, (0f - x) * fTouchSpeedMultiplier, 0f);
+					transform.Rotate(0f, -x * fTouchSpeedMultiplier, 0f);
 				}
 			}
 		}
