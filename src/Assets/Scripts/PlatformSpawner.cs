@@ -83,7 +83,6 @@ public class PlatformSpawner : MonoBehaviour
 
 	public virtual void SpawnObstacles()
 	{
-		bool flag = true;
 		int num = Random.Range(1, 6);
 		if (num == 1 || num == 2)
 		{
@@ -91,15 +90,12 @@ public class PlatformSpawner : MonoBehaviour
 			{
 				if (iCounter2 < PlatformV1Array.Length - 1)
 				{
-					if (PlatformV1Array[iCounter2].active == flag)
+					if (PlatformV1Array[iCounter2].active)
 					{
 						iCounter2++;
 					}
 					PlatformV1Array[iCounter2].SetActiveRecursively(true);
-					int num2 = Random.Range(0, 360);
-					Quaternion localRotation = PlatformV1Array[iCounter2].transform.localRotation;
-					localRotation = Quaternion.Euler(0f, num2, 0f);
-					PlatformV1Array[iCounter2].transform.localRotation = localRotation;
+					PlatformV1Array[iCounter2].transform.localRotation = Quaternion.Euler(0f, Random.Range(0, 360), 0f);
 					fPreviousSpawnTime = Time.fixedTime;
 				}
 				else
@@ -112,15 +108,12 @@ public class PlatformSpawner : MonoBehaviour
 		{
 			if (iCounter3 < PlatformV2Array.Length - 1)
 			{
-				if (PlatformV2Array[iCounter3].active == flag)
+				if (PlatformV2Array[iCounter3].active)
 				{
 					iCounter3++;
 				}
 				PlatformV2Array[iCounter3].SetActiveRecursively(true);
-				int num4 = Random.Range(0, 360);
-				Quaternion localRotation2 = PlatformV2Array[iCounter3].transform.localRotation;
-				localRotation2 = Quaternion.Euler(0f, num4, 0f);
-				PlatformV2Array[iCounter3].transform.localRotation = localRotation2;
+				PlatformV2Array[iCounter3].transform.localRotation = Quaternion.Euler(0f, Random.Range(0, 360), 0f);
 				fPreviousSpawnTime = Time.fixedTime;
 			}
 			else
@@ -132,15 +125,12 @@ public class PlatformSpawner : MonoBehaviour
 		{
 			if (iCounter4 < PlatformV3Array.Length - 1)
 			{
-				if (PlatformV3Array[iCounter4].active == flag)
+				if (PlatformV3Array[iCounter4].active)
 				{
 					iCounter4++;
 				}
 				PlatformV3Array[iCounter4].SetActiveRecursively(true);
-				int num6 = Random.Range(0, 360);
-				Quaternion localRotation3 = PlatformV3Array[iCounter4].transform.localRotation;
-				localRotation3 = Quaternion.Euler(0f, num6, 0f);
-				PlatformV3Array[iCounter4].transform.localRotation = localRotation3;
+				PlatformV3Array[iCounter4].transform.localRotation = Quaternion.Euler(0f, Random.Range(0, 360), 0f);
 				fPreviousSpawnTime = Time.fixedTime;
 			}
 			else
@@ -152,15 +142,12 @@ public class PlatformSpawner : MonoBehaviour
 		{
 			if (iCounter5 < PlatformV4Array.Length - 1)
 			{
-				if (PlatformV4Array[iCounter5].active == flag)
+				if (PlatformV4Array[iCounter5].active)
 				{
 					iCounter5++;
 				}
 				PlatformV4Array[iCounter5].SetActiveRecursively(true);
-				int num8 = Random.Range(0, 360);
-				Quaternion localRotation4 = PlatformV4Array[iCounter5].transform.localRotation;
-				localRotation4 = Quaternion.Euler(0f, num8, 0f);
-				PlatformV4Array[iCounter5].transform.localRotation = localRotation4;
+				PlatformV4Array[iCounter5].transform.localRotation = Quaternion.Euler(0f, Random.Range(0, 360), 0f);
 				fPreviousSpawnTime = Time.fixedTime;
 			}
 			else
@@ -176,34 +163,30 @@ public class PlatformSpawner : MonoBehaviour
 		{
 			if (PlatformV1Array[num].transform.position.y < -70f)
 			{
-				float num2 = fInitialPosition;
-				Vector3 val2 = PlatformV1Array[num].transform.position;
-				val2.y = num2;
-				PlatformV1Array[num].transform.position = val2;
+				Vector3 vPosition = PlatformV1Array[num].transform.position;
+				vPosition.y = fInitialPosition;
+				PlatformV1Array[num].transform.position = vPosition;
 				PlatformV1Array[num].SetActiveRecursively(false);
 			}
 			if (PlatformV2Array[num].transform.position.y < -70f)
 			{
-				float num4 = fInitialPosition;
-				Vector3 val4 = PlatformV2Array[num].transform.position;
-				val4.y = num4;
-				PlatformV2Array[num].transform.position = val4;
+				Vector3 vPosition = PlatformV2Array[num].transform.position;
+				vPosition.y = fInitialPosition;
+				PlatformV2Array[num].transform.position = vPosition;
 				PlatformV2Array[num].SetActiveRecursively(false);
 			}
 			if (PlatformV3Array[num].transform.position.y < -70f)
 			{
-				float num6 = fInitialPosition;
-				Vector3 val6 = PlatformV3Array[num].transform.position;
-				val6.y = num6;
-				PlatformV3Array[num].transform.position = val6;
+				Vector3 vPosition = PlatformV3Array[num].transform.position;
+				vPosition.y = fInitialPosition;
+				PlatformV3Array[num].transform.position = vPosition;
 				PlatformV3Array[num].SetActiveRecursively(false);
 			}
 			if (PlatformV4Array[num].transform.position.y < -70f)
 			{
-				float num8 = fInitialPosition;
-				Vector3 val8 = PlatformV4Array[num].transform.position;
-				val8.y = num8;
-				PlatformV4Array[num].transform.position = val8;
+				Vector3 vPosition = PlatformV4Array[num].transform.position;
+				vPosition.y = fInitialPosition;
+				PlatformV4Array[num].transform.position = vPosition;
 				PlatformV4Array[num].SetActiveRecursively(false);
 			}
 		}
