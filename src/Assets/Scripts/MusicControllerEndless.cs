@@ -25,12 +25,12 @@ public class MusicControllerEndless : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = RunnerEndless.iCurrentLevel;
-		if (num == 1)
+		int iLevel = RunnerEndless.iCurrentLevel;
+		if (iLevel == 1)
 		{
 			audio.clip = Track01;
 		}
-		else if (num == 4)
+		else if (iLevel == 4)
 		{
 			if (audio.clip == Track01 && audio.volume > 0f)
 			{
@@ -42,7 +42,7 @@ public class MusicControllerEndless : MonoBehaviour
 				audio.clip = Track02;
 			}
 		}
-		else if (num == 7)
+		else if (iLevel == 7)
 		{
 			if (audio.clip == Track02 && audio.volume > 0f)
 			{
@@ -54,7 +54,7 @@ public class MusicControllerEndless : MonoBehaviour
 				audio.clip = Track03;
 			}
 		}
-		else if (num == 10)
+		else if (iLevel == 10)
 		{
 			if (audio.clip == Track03 && audio.volume > 0f)
 			{

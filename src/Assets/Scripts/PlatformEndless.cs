@@ -44,88 +44,88 @@ public class PlatformEndless : MonoBehaviour
 		int num = Random.Range(0, 10);
 		if (0 < num && num <= 5)
 		{
-			int num2 = RunnerEndless.iCurrentLevel;
-			if (num2 == 1)
+			int iLevel = RunnerEndless.iCurrentLevel;
+			if (iLevel == 1)
 			{
 				fRotateSpeed = Random.Range(0, 25);
 			}
-			else if (num2 == 2)
+			else if (iLevel == 2)
 			{
 				fRotateSpeed = Random.Range(25, 50);
 			}
-			else if (num2 == 3)
+			else if (iLevel == 3)
 			{
 				fRotateSpeed = Random.Range(50, 75);
 			}
-			else if (num2 == 4)
+			else if (iLevel == 4)
 			{
 				fRotateSpeed = Random.Range(75, 100);
 			}
-			else if (num2 == 5)
+			else if (iLevel == 5)
 			{
 				fRotateSpeed = Random.Range(100, 125);
 			}
-			else if (num2 == 6)
+			else if (iLevel == 6)
 			{
 				fRotateSpeed = Random.Range(125, 150);
 			}
-			else if (num2 == 7)
+			else if (iLevel == 7)
 			{
 				fRotateSpeed = Random.Range(150, 175);
 			}
-			else if (num2 == 8)
+			else if (iLevel == 8)
 			{
 				fRotateSpeed = Random.Range(175, 200);
 			}
-			else if (num2 == 9)
+			else if (iLevel == 9)
 			{
 				fRotateSpeed = Random.Range(200, 225);
 			}
-			else if (num2 == 10)
+			else if (iLevel == 10)
 			{
 				fRotateSpeed = Random.Range(225, 250);
 			}
 		}
 		else
 		{
-			int num3 = RunnerEndless.iCurrentLevel;
-			if (num3 == 1)
+			int iLevel = RunnerEndless.iCurrentLevel;
+			if (iLevel == 1)
 			{
 				fRotateSpeed = Random.Range(0, -25);
 			}
-			else if (num3 == 2)
+			else if (iLevel == 2)
 			{
 				fRotateSpeed = Random.Range(-25, -50);
 			}
-			else if (num3 == 3)
+			else if (iLevel == 3)
 			{
 				fRotateSpeed = Random.Range(-50, -75);
 			}
-			else if (num3 == 4)
+			else if (iLevel == 4)
 			{
 				fRotateSpeed = Random.Range(-75, -100);
 			}
-			else if (num3 == 5)
+			else if (iLevel == 5)
 			{
 				fRotateSpeed = Random.Range(-100, -125);
 			}
-			else if (num3 == 6)
+			else if (iLevel == 6)
 			{
 				fRotateSpeed = Random.Range(-125, -150);
 			}
-			else if (num3 == 7)
+			else if (iLevel == 7)
 			{
 				fRotateSpeed = Random.Range(-150, -175);
 			}
-			else if (num3 == 8)
+			else if (iLevel == 8)
 			{
 				fRotateSpeed = Random.Range(-175, -200);
 			}
-			else if (num3 == 9)
+			else if (iLevel == 9)
 			{
 				fRotateSpeed = Random.Range(-200, -225);
 			}
-			else if (num3 == 10)
+			else if (iLevel == 10)
 			{
 				fRotateSpeed = Random.Range(-225, -250);
 			}

@@ -194,44 +194,44 @@ public class PlatformSpawner : MonoBehaviour
 
 	public virtual void SetSpawnTime()
 	{
-		int num = RunnerEndless.iCurrentLevel;
-		if (num == 1)
+		int iLevel = RunnerEndless.iCurrentLevel;
+		if (iLevel == 1)
 		{
 			fSpawnGapTime = Random.Range(2.5f, 4.5f);
 		}
-		else if (num == 2)
+		else if (iLevel == 2)
 		{
 			fSpawnGapTime = Random.Range(2.2f, 4f);
 		}
-		else if (num == 3)
+		else if (iLevel == 3)
 		{
 			fSpawnGapTime = Random.Range(1.8f, 3f);
 		}
-		else if (num == 4)
+		else if (iLevel == 4)
 		{
 			fSpawnGapTime = Random.Range(1.5f, 3f);
 		}
-		else if (num == 5)
+		else if (iLevel == 5)
 		{
 			fSpawnGapTime = Random.Range(1.2f, 3f);
 		}
-		else if (num == 6)
+		else if (iLevel == 6)
 		{
 			fSpawnGapTime = Random.Range(1f, 3f);
 		}
-		else if (num == 7)
+		else if (iLevel == 7)
 		{
 			fSpawnGapTime = Random.Range(0.8f, 3f);
 		}
-		else if (num == 8)
+		else if (iLevel == 8)
 		{
 			fSpawnGapTime = Random.Range(0.7f, 2.8f);
 		}
-		else if (num == 9)
+		else if (iLevel == 9)
 		{
 			fSpawnGapTime = Random.Range(0.7f, 2.5f);
 		}
-		else if (num == 10)
+		else if (iLevel == 10)
 		{
 			fSpawnGapTime = Random.Range(0.5f, 1.5f);
 		}
